@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class A공격함 : MonoBehaviour
+{        
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class K깔림 : MonoBehaviour
+{
+    
+    public void OnCollisionEnter2D(Collision2D collision)
+    {
+        
+        if (collision.gameObject.tag == "낙하오브젝트")
+        {
+            int 때린횟수 = collision.gameObject.GetComponent<move이동>().데미지;
+           
+                  
+
+            G관리합네다.Instance().체력감소(때린횟수);
+        }
+    }
+}

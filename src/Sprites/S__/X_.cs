@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class X키 : MonoBehaviour
+{
+	public void Awake()
+	{
+
+	}
+
+}
