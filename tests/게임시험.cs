@@ -156,6 +156,10 @@ public class 게임시험
         Assert.Equal((0.05f, false), (게이지.value, 튕.가드게이지스크립트.가드중));
         프레임(5);
         Assert.True(게이지.value > 0.05f);
+        관리.체력감소(3);
+        var 멈춘값 = 게이지.value;
+        프레임(5);
+        Assert.Equal(멈춘값, 게이지.value);
     }
 
     [Fact]

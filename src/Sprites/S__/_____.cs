@@ -38,7 +38,7 @@ public class G가드게이지 : MonoBehaviour
             if (가드쿨타임==false)
             {
 
-                Mathf.MoveTowards(가드.value, 가드.value += 증가량, Time.deltaTime);
+                가드.value = Mathf.MoveTowards(가드.value, 1f, 증가량 * Time.deltaTime / Time.fixedDeltaTime);
 
                 
             }
@@ -46,7 +46,7 @@ public class G가드게이지 : MonoBehaviour
         }
         else
         {
-            Mathf.MoveTowards(가드.value, 가드.value -= 감소량, Time.deltaTime);
+            가드.value = Mathf.MoveTowards(가드.value, 0f, 감소량 * Time.deltaTime / Time.fixedDeltaTime);
         }
     }
 }
