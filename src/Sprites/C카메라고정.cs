@@ -8,19 +8,19 @@ public class C카메라고정 : MonoBehaviour
         Camera myCamera = this.gameObject.GetComponent<Camera>();
         Rect newRect = myCamera.rect;
 
-        float wantedWidth = (((float)Screen.width / (float)Screen.height) / (9.0f / 16.0f));  
-        float illWidth = 1.0f / wantedWidth;
+        float scaleHeight = (((float)Screen.width / (float)Screen.height) / (9.0f / 16.0f));  
+        float scaleWidth = 1.0f / scaleHeight;
 
-        if (wantedWidth < 1.0f)
+        if (scaleHeight < 1.0f)
         {
-            newRect.height = wantedWidth;
-            newRect.y = (1.0f - wantedWidth) / 2.0f;
+            newRect.height = scaleHeight;
+            newRect.y = (1.0f - scaleHeight) / 2.0f;
         }
 
         else
         {
-            newRect.width = illWidth;
-            newRect.x = (1.0f - illWidth) / 2.0f;
+            newRect.width = scaleWidth;
+            newRect.x = (1.0f - scaleWidth) / 2.0f;
         }
         myCamera.rect = newRect;
     }

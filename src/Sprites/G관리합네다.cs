@@ -180,19 +180,19 @@ public class G관리합네다 : MonoBehaviour
             통나무들 = new GameObject[생성할갯수];
 
             타격음 = new AudioSource[생성할갯수];
-            int 제조체 = 0;
-            while (타격음[제조체] == null)
+            int 음원번호 = 0;
+            while (타격음[음원번호] == null)
             {
 
 
-                타격음[제조체] = gameObject.AddComponent<AudioSource>();
+                타격음[음원번호] = gameObject.AddComponent<AudioSource>();
 
 
 
 
 
-                제조체++;
-                if (제조체 == 생성할갯수)
+                음원번호++;
+                if (음원번호 == 생성할갯수)
                 {
 
                     break;
@@ -219,16 +219,16 @@ public class G관리합네다 : MonoBehaviour
 
 
 
-                    int crate = Random.Range(0, 난이도);
+                    int 뽑기 = Random.Range(0, 난이도);
 
-                    if (crate >= 5)
+                    if (뽑기 >= 5)
                     {
 						생성위치.position = new Vector3(생성위치.position.x, 10 + i * 2.3f, 생성위치.position.z);
 						통나무들[i] = Instantiate(통나무일반2, 생성위치.position, Quaternion.Euler(0, 0, -90));
 						통나무들[i].GetComponent<move이동>().HP = 2 + 난이도 - 4;
 						통나무들[i].GetComponent<move이동>().점수 = 난이도 * 2;
 					}
-					else if (crate >= 2)
+					else if (뽑기 >= 2)
                     {
 						생성위치.position = new Vector3(생성위치.position.x, 10 + i * 2.3f, 생성위치.position.z);
 						통나무들[i] = Instantiate(통나무일반, 생성위치.position, Quaternion.Euler(0, 0, -90));
