@@ -8,7 +8,7 @@ public class C카메라고정 : MonoBehaviour
         Camera myCamera = this.gameObject.GetComponent<Camera>();
         Rect newRect = myCamera.rect;
 
-        float scaleHeight = (((float)Screen.width / (float)Screen.height) / (9.0f / 16.0f));  
+        float scaleHeight = (((float)Screen.width / Screen.height) / (9.0f / 16.0f));  
         float scaleWidth = 1.0f / scaleHeight;
 
         if (scaleHeight < 1.0f)

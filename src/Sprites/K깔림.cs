@@ -8,11 +8,7 @@ public class K깔림 : MonoBehaviour
         
         if (collision.gameObject.tag == "낙하오브젝트")
         {
-            int 때린횟수 = collision.gameObject.GetComponent<move이동>().데미지;
-           
-                  
-
-            G관리합네다.Instance().체력감소(때린횟수);
+            G관리합네다.Instance().체력감소(collision.gameObject.GetComponent<move이동>().데미지);
         }
     }
 }

@@ -19,10 +19,8 @@ public class K깔림튜토 : MonoBehaviour
 
         if (제거타이머 <= 0.0f)
         {
-            K깔림튜토 카오스스밀키 = gameObject.GetComponent<K깔림튜토>();
-
             Destroy(G관리합네다.Instance().튜토방향키아래);
-            Destroy(카오스스밀키);
+            Destroy(gameObject.GetComponent<K깔림튜토>());
         }
     }
 

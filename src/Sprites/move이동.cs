@@ -50,8 +50,7 @@ public class move이동 : MonoBehaviour
 
 			G관리합네다.Instance().체력바알파.alpha = 0.0f;
 
-			Vector3 para = new Vector3(transform.position.x, transform.position.y, -5);
-			Instantiate(자기이펙트, para, 자기이펙트.gameObject.transform.rotation);
+			Instantiate(자기이펙트, new Vector3(transform.position.x, transform.position.y, -5), 자기이펙트.gameObject.transform.rotation);
 
 
 			Destroy(gameObject);
